@@ -188,9 +188,14 @@ namespace UnityEngine
         {
             file = path;
             values.Clear();
-            if (File.Exists(path))
-                foreach (string line in File.ReadAllLines(path).Where(l => l.Contains('=')))
-                    values[line.Substring(0, line.LastIndexOf('='))] = int.Parse(line.Substring(line.LastIndexOf('=') + 1));
+            if (!File.Exists(path))
+                return;
+            foreach (string line in File.ReadAllLines(path))
+            {
+                int eq = line.LastIndexOf('=');
+                if (eq > 0)
+                    values[line.Substring(0, eq)] = int.Parse(line.Substring(eq + 1));
+            }
         }
 
         public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out int value) ? value : defaultValue;
