@@ -161,8 +161,8 @@ public static class Play
     }
 
     // Points a..j on the ground as (x, z), mirrored by side and pushed back by depth: a patrol
-    // with sharp turns at a and c, so that the deer leaves each pause point the way it came in,
-    // and a flee loop far off to the side; k lies inside the GetAttack trigger.
+    // with sharp turns at a and c, and a flee loop far off to the side; k lies inside the
+    // GetAttack trigger.
     static void Deer(string name, string tag, int side, float depth)
     {
         float[,] points = { { 10, 40 }, { 30, 40 }, { 50, 44 }, { 30, 44 }, { 100, 0 }, { 120, 0 }, { 140, -10 }, { 130, -30 }, { 110, -30 }, { 100, -15 } };

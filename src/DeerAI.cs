@@ -336,7 +336,7 @@ public class DeerAI : MonoBehaviour {
 					transform.position = Vector3.MoveTowards (transform.position, pointd.transform.position, Time.deltaTime * speed);
 				}
 
-				if (transform.position.x <= pointa.transform.position.x + 1) {
+				if (pA && transform.position.x <= pointa.transform.position.x + 1) {
 					if (transform.position.x >= pointa.transform.position.x - 1) {
 						if (transform.position.z <= pointa.transform.position.z + 1) {
 							if (transform.position.z >= pointa.transform.position.z - 1) {
@@ -374,7 +374,7 @@ public class DeerAI : MonoBehaviour {
 					}
 				}
 
-				if (transform.position.x <= pointc.transform.position.x + 1) {
+				if (pC && transform.position.x <= pointc.transform.position.x + 1) {
 					if (transform.position.x >= pointc.transform.position.x - 1) {
 						if (transform.position.z <= pointc.transform.position.z + 1) {
 							if (transform.position.z >= pointc.transform.position.z - 1) {

@@ -31,6 +31,18 @@ public class MissionTests : GameTest
     }
 
     [Fact]
+    public void ADeerWalkingStraightThroughAPausePointPausesThereOnce()
+    {
+        Start("myScene");
+        GameObject.Find("Deer1 b").transform.position = new Vector3(10, 0, 36);
+        Do("wait 1.2");
+        Assert.Equal(0, DeerState("Deer1"));
+        Do("wait 5");
+        Assert.Equal(1, DeerState("Deer1"));
+        Assert.False(Near("Deer1", "Deer1 a"));
+    }
+
+    [Fact]
     public void ABodyShotMakesTheWildDeerFleeThenWalkAndTwoKillIt()
     {
         Start("myScene", "wait 2", "aim Targets", "click onShoot");
