@@ -441,6 +441,9 @@ public class DeerAI : MonoBehaviour {
 	/// </summary>
 	public void BulletHit()
 	{
+		if (deadDeer) {
+			return;
+		}
 		if (gameObject.tag == "WildDeer") {
 			Debug.Log ("Bullet Hit");
 			health -= 50;
@@ -534,7 +537,8 @@ public class DeerAI : MonoBehaviour {
 		Debug.Log ("IN RUNNING");
 		anim.SetInteger ("DeerState", 2);
 		speed = 60;
-		// With backtoWalk set, the deer returns to patrol 10 seconds after it starts running.
+		// With backtoWalk set, the deer returns to patrol 10 seconds after it starts running, unless
+		// it has died by then.
 		if (backtoWalk) {
 			Invoke ("backtowalk", 10.0f);
 		}
@@ -545,6 +549,9 @@ public class DeerAI : MonoBehaviour {
 	/// </summary>
 	void backtowalk ()
 	{
+		if (deadDeer) {
+			return;
+		}
 		iswalking = true;
 		isRunning = false;
 		pE = false;
@@ -641,6 +648,10 @@ public class DeerAI : MonoBehaviour {
 	}
 	public void gameover()
 	{	
+		// Each live deer times out and calls this; the first one shows the failed screen.
+		if (GameManager.Instance.mainstate == GameManager.MainStates.MISSIONFAILED) {
+			return;
+		}
 		Debug.Log ("GameOverCall");
 		GUIManager.Instance.what = 1;
 		GUIManager.Instance.GameOver ();
