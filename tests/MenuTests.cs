@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static GameManager.MainStates;
 
-// Jobs 1 to 11: the menus, the store and the way into and out of a mission.
+// The menus, the store and the way into and out of a mission.
 public class MenuTests : GameTest
 {
     [Fact]

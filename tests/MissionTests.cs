@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static GameManager.MainStates;
 
-// Jobs 12 to 16: the deer, the shots and the ends of a mission.
+// The deer, the shots and the ends of a mission.
 public class MissionTests : GameTest
 {
     static Vector3 Position(string name) => GameObject.Find(name).transform.position;
