@@ -544,7 +544,7 @@ public class GUIManager : MonoBehaviour
          if (GameManager.Instance.mainstate == GameManager.MainStates.GAME)
         {
             CrossMarket.Hide();
-            coins.text = string.Empty + ScoreManager.Instance.totalCoins.ToString();
+            coins.text = ScoreManager.Instance.totalCoins.ToString();
         }
         
          if (Input.GetKeyDown(KeyCode.Escape) && (GameManager.Instance.mainstate == GameManager.MainStates.STORE || GameManager.Instance.mainstate == GameManager.MainStates.WEAPONS ||
