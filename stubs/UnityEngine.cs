@@ -253,7 +253,6 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         float level = 1;
-        public bool isPlaying;
 
         public float volume
         {
@@ -263,7 +262,6 @@ namespace UnityEngine
 
         public void Play()
         {
-            isPlaying = true;
         }
     }
 }
